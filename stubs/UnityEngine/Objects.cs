@@ -142,7 +142,7 @@ namespace UnityEngine
 				script.started = true;
 				Send(script, "Start");
 			}
-			Physics(scripts.OfType<Collider2D>().ToList());
+			Physics(scripts);
 			foreach (Component script in scripts)
 				Send(script, "Update");
 			foreach (Component script in scripts)
@@ -156,13 +156,14 @@ namespace UnityEngine
 			levelToLoad = null;
 		}
 
-		static void Physics(List<Collider2D> colliders)
+		static void Physics(List<Component> scripts)
 		{
-			foreach (Rigidbody2D body in objects.SelectMany(o => o.components).OfType<Rigidbody2D>())
+			foreach (Rigidbody2D body in scripts.OfType<Rigidbody2D>())
 			{
 				body.fallSpeed += 9.81f * body.gravityScale * Time.deltaTime;
 				body.transform.position.y -= body.fallSpeed * Time.deltaTime;
 			}
+			List<Collider2D> colliders = scripts.OfType<Collider2D>().ToList();
 			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++)
