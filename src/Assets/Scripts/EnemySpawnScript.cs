@@ -69,14 +69,12 @@ public class EnemySpawnScript : MonoBehaviour {
 	
 	void createBonusShipLeft(){
 	Vector2 spawnPoint = new Vector2(-10,maxUp + 0.5f);
-	GameObject BonusLeft = (GameObject)GameObject.Instantiate (basicBonusShipLeft, spawnPoint, transform.rotation);
-	Rigidbody2D Bonus = BonusLeft.GetComponent<Rigidbody2D>();
+	GameObject.Instantiate (basicBonusShipLeft, spawnPoint, transform.rotation);
 	}
 
 	void createEnemyLeft(){
 	Vector2 spawnPoint = new Vector2(-10,Random.Range(maxUp,maxDown));
-	GameObject enemyLeft = (GameObject)GameObject.Instantiate (basicEnemyLeft, spawnPoint, transform.rotation);
-	Rigidbody2D enemy = enemyLeft.GetComponent<Rigidbody2D>();
+	GameObject.Instantiate (basicEnemyLeft, spawnPoint, transform.rotation);
 	}
 	void createEnemyRight(){
 	Vector2 spawnPoint = new Vector2(10, Random.Range(maxUp,maxDown));

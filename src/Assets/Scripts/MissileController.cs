@@ -43,12 +43,12 @@ public class MissileController : MonoBehaviour {
 			
 			
 			Vector2 deathSpawn = new Vector2(transform.position.x , transform.position.y + .5f);
-			GameObject deathAnim = (GameObject)GameObject.Instantiate(deathAnimation, deathSpawn, transform.rotation);
+			GameObject.Instantiate(deathAnimation, deathSpawn, transform.rotation);
 			
 			Destroy(gameObject);
 			
 			Vector2 ammoSpawn = new Vector2(transform.position.x, transform.position.y - .2f);
-			GameObject ammoDrop = (GameObject)GameObject.Instantiate(ammo, ammoSpawn, transform.rotation);
+			GameObject.Instantiate(ammo, ammoSpawn, transform.rotation);
 		}
 		
 		if (col.gameObject.tag == "bonus"){
@@ -59,9 +59,9 @@ public class MissileController : MonoBehaviour {
 			
 			
 			Vector2 deathSpawn = new Vector2(transform.position.x , transform.position.y + .5f);
-			GameObject deathAnim = (GameObject)GameObject.Instantiate(deathAnimation, deathSpawn, transform.rotation);
+			GameObject.Instantiate(deathAnimation, deathSpawn, transform.rotation);
 			Vector2 coinSpawn = new Vector2(transform.position.x , transform.position.y + .5f);
-			GameObject coin = (GameObject)GameObject.Instantiate(coinObject, coinSpawn, transform.rotation);
+			GameObject.Instantiate(coinObject, coinSpawn, transform.rotation);
 			Destroy(gameObject);
 		}
 	}

@@ -30,8 +30,7 @@ public class MoverLeft : MonoBehaviour {
 		if(spawnTimer <= 0){
 		spawnTimer = spawnTemp;
 		Vector2 spawnPoint = new Vector2(transform.position.x, transform.position.y);
-		GameObject cloud = (GameObject)GameObject.Instantiate(basicCloud, spawnPoint, transform.rotation);
-		Rigidbody2D clouds = cloud.GetComponent<Rigidbody2D>();
+		GameObject.Instantiate(basicCloud, spawnPoint, transform.rotation);
 		} 
 		}
 	}

@@ -68,9 +68,7 @@ public class PlayerController : MonoBehaviour {
 		if(Input.GetButtonDown("Fire1")){
 		ammo--;
 		player.SetBool("Shooting",true);
-		GameObject shoot = (GameObject)GameObject.Instantiate (basicProjectile, new Vector3(transform.position.x, transform.position.y + 2) , transform.rotation);
-		
-		Rigidbody2D shootBullet = shoot.GetComponent<Rigidbody2D>();
+		GameObject.Instantiate (basicProjectile, new Vector3(transform.position.x, transform.position.y + 2) , transform.rotation);
 		}
 		}
 		
