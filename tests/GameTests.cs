@@ -81,7 +81,7 @@ public class GameTests
 		Application.platform = RuntimePlatform.Android;
 		Play("tilt -3", "wait 0.5");
 		Assert.Equal(2, Tank.transform.position.x, 3);
-		Assert.Equal(1 / 60f, (float)Tank.player.parameters["Speed"], 5);
+		Assert.Equal(Engine.step, (float)Tank.player.parameters["Speed"], 5);
 	}
 
 	[Fact]
